@@ -230,15 +230,14 @@ namespace UnityEngine
 
 	/// <summary>
 	/// The engine's player loop. Run builds the scene; each Frame runs Start for behaviours not yet
-	/// started, Update, the Invokes now due, OnGUI with the pending tap and once more to repaint, then a level load if one
-	/// was asked. Lifecycle methods are found by name, as Unity does.
+	/// started, Update, the Invokes now due, OnGUI with the pending tap and once more to repaint, then
+	/// a level load if one was asked. Lifecycle methods are found by name, as Unity does.
 	/// </summary>
 	public static class Engine
 	{
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Tuple<MonoBehaviour, string, double, long>> invokes = new List<Tuple<MonoBehaviour, string, double, long>>();
 		static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
-		static List<KeyValuePair<Rect, string>> drawing = new List<KeyValuePair<Rect, string>>();
 		static Action build;
 		static long invokeCount;
 		internal static double clock;
@@ -249,7 +248,7 @@ namespace UnityEngine
 		public static bool quit;
 		/// <summary>A screen point tapped before the next frame, taken by the first control that holds it.</summary>
 		public static Vector2? tap;
-		/// <summary>What the last OnGUI drew: each control's rect and its style name or text.</summary>
+		/// <summary>What the last OnGUI pass drew: each control's rect and its style name or text.</summary>
 		public static List<KeyValuePair<Rect, string>> drawn = new List<KeyValuePair<Rect, string>>();
 
 		/// <summary>Starts a run of the app: reads the saved PlayerPrefs and builds the scene.</summary>
@@ -284,12 +283,11 @@ namespace UnityEngine
 			// OnGUI runs for the tap's event, then again to repaint what the host shows.
 			for (int pass = 0; pass < 2; pass++)
 			{
-				drawing = new List<KeyValuePair<Rect, string>>();
+				drawn = new List<KeyValuePair<Rect, string>>();
 				foreach (MonoBehaviour b in behaviours)
 					Call(b, "OnGUI");
 				tap = null;
 			}
-			drawn = drawing;
 			keyDown = null;
 			if (levelToLoad.HasValue)
 			{
@@ -325,7 +323,7 @@ namespace UnityEngine
 
 		internal static bool Draw(Rect rect, string name, bool takesTap)
 		{
-			drawing.Add(new KeyValuePair<Rect, string>(rect, name));
+			drawn.Add(new KeyValuePair<Rect, string>(rect, name));
 			if (!takesTap || !tap.HasValue || !rect.Contains(tap.Value)) return false;
 			tap = null;
 			return true;
