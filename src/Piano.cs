@@ -233,13 +233,12 @@ public class Piano : MonoBehaviour
             tq.Enqueue(ttemp);
 
             // timer collects frame times and displayTime counts whole seconds. The excess past 1 s
-            // is dropped at each reset, so each shown second spans slightly more than one real
-            // second.
+            // is kept for the next second, so the clock keeps real time.
             timer += Time.deltaTime;
             if ( timer > 1 )
             {
                 displayTime += 1;
-                timer = 0;
+                timer -= 1;
             }
         }
 
@@ -277,7 +276,7 @@ public class Piano : MonoBehaviour
 				if ( timer > 1 )
 				{
 					displayTime += 1;
-					timer = 0;
+					timer -= 1;
 				}
 			}
 		}

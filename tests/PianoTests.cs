@@ -173,6 +173,15 @@ public class PianoTests : IDisposable
 	}
 
 	[Fact]
+	public void TheClockKeepsRealTimeWhileRecordingAndWhileReplaying()
+	{
+		Do("tap recOffStyle", "down C4", "up C4");
+		Assert.Contains("00:10 |", Do("wait 10.05"));
+		Do("tap recOnStyle", "done", "tap playOffStyle", "tap Recording 1");
+		Assert.Contains("00:10 |", Do("wait 10.05"));
+	}
+
+	[Fact]
 	public void AnEmptyTakeShowsTheNoticeAndTheSceneRestartsOneAndAHalfSecondsLater()
 	{
 		Do("tap recOffStyle");
