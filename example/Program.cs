@@ -35,6 +35,17 @@ public static class PianoScene
 		panel.AddComponent<UIDraggablePanel>();
 	}
 
+	/// <summary>Starts a run of the app with its data in that folder, up to its first frame.</summary>
+	public static void Start(string dataFolder)
+	{
+		Application.persistentDataPath = dataFolder;
+		System.IO.Directory.CreateDirectory(dataFolder);
+		Screen.width = 1280;
+		Screen.height = 720;
+		Engine.Run(Build);
+		Engine.Frame();
+	}
+
 	static Piano component { get { return piano.GetComponent<Piano>(); } }
 
 	/// <summary>Runs one typed command and the frames it takes; returns what to print.</summary>
@@ -89,12 +100,7 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
-		Application.persistentDataPath = System.IO.Path.GetFullPath(args.Length > 0 ? args[0] : "data");
-		System.IO.Directory.CreateDirectory(Application.persistentDataPath);
-		Screen.width = 1280;
-		Screen.height = 720;
-		Engine.Run(PianoScene.Build);
-		Engine.Frame();
+		PianoScene.Start(System.IO.Path.GetFullPath(args.Length > 0 ? args[0] : "data"));
 		Console.WriteLine(PianoScene.Status());
 		for (string line; !Engine.quit && (line = Console.ReadLine()) != null; )
 			if (line.Trim() != string.Empty)

@@ -23,24 +23,14 @@ public class PianoTests : IDisposable
 
 	public PianoTests()
 	{
-		Directory.CreateDirectory(data);
 		Console.SetOut(console);
-		StartRun();
+		PianoScene.Start(data);
 	}
 
 	public void Dispose()
 	{
 		Console.SetOut(stdout);
 		Directory.Delete(data, true);
-	}
-
-	void StartRun()
-	{
-		Application.persistentDataPath = data;
-		Screen.width = 1280;
-		Screen.height = 720;
-		Engine.Run(PianoScene.Build);
-		Engine.Frame();
 	}
 
 	string Printed { get { return console.ToString(); } }
@@ -201,7 +191,7 @@ public class PianoTests : IDisposable
 		Assert.True(File.Exists(Take("Recording 1")));
 		Assert.True(File.Exists(DragTake("Recording 1")));
 		Assert.Equal(1, Ads);
-		StartRun();
+		PianoScene.Start(data);
 		Assert.Contains("keyboard: Recording 2 |", Record("down C4", "up C4"));
 	}
 
