@@ -3914,17 +3914,14 @@ public class Piano : MonoBehaviour
                         {
                             isMoreGames = true;
                             isListOpen = false;
-                            // Deletes the main file by name. The matching Drag file is then
-                            // located by index in the next step.
+                            // Deletes the main file, then its Drag file, both by name.
                             System.IO.File.Delete("" + Application.persistentDataPath + "/" + filePaths[selectionGridInt] + ".dat");
                             filePathsDrag = System.IO.Directory.GetFiles(Application.persistentDataPath + "/Drag/", "*.dat")
                                 .OrderByDescending(file => new System.IO.FileInfo(file).CreationTime)
                                     .ToArray();
-                            // The scroll file is chosen by its index in the Drag folder, sorted
-                            // newest first like the main list. Indices only line up because each
-                            // save creates a main file and a Drag file together, giving both
-                            // folders the same order.
-                            System.IO.File.Delete("" + filePathsDrag[selectionGridInt]);
+                            // The scroll file is found by the take's name, as SaveRecording named it,
+                            // since the Drag folder's order need not match the main list.
+                            System.IO.File.Delete("" + Application.persistentDataPath + "/Drag/" + filePaths[selectionGridInt] + "Drag.dat");
 
                             int number = UnityEngine.Random.Range(0, 10);
                             if (number < 5 && ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.Default)) {

@@ -287,6 +287,8 @@ public class PianoTests : IDisposable
 		Assert.Contains("reallyDeleteStyle, yesStyle, noStyle", Do("tap Old"));
 		Do("tap noStyle");
 		Assert.True(File.Exists(Take("Old")));
+		Thread.Sleep(20);
+		File.WriteAllText(DragTake("Stray"), "");
 		Do("tap deleteStyle", "tap Old", "tap yesStyle");
 		Assert.False(File.Exists(Take("Old")));
 		Assert.False(File.Exists(DragTake("Old")));
