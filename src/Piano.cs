@@ -3799,8 +3799,7 @@ public class Piano : MonoBehaviour
                     play = true;
                     rec = false;
                     firstPlay = true;
-                    // Sorted newest first by creation time. The Delete list and the Drag-folder
-                    // lookup use the same order.
+                    // Sorted newest first by creation time. The Delete list uses the same order.
                     filePaths = System.IO.Directory.GetFiles(Application.persistentDataPath + "/", "*.dat")
                         .OrderByDescending(file => new System.IO.FileInfo(file).CreationTime)
                             .ToArray();
