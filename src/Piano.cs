@@ -145,7 +145,6 @@ public class Piano : MonoBehaviour
     string[] filenames;
     int selectionGridInt = -1;
     string[] filePaths;
-    string[] filePathsDrag;
     Vector2 scrollPos = Vector2.zero;
     Rect gridRect;
     bool isDelete;
@@ -3913,13 +3912,9 @@ public class Piano : MonoBehaviour
                         {
                             isMoreGames = true;
                             isListOpen = false;
-                            // Deletes the main file, then its Drag file, both by name.
+                            // Deletes the main file, then its Drag file, both by the take's name as
+                            // SaveRecording named them, since the Drag folder's order need not match the list.
                             System.IO.File.Delete("" + Application.persistentDataPath + "/" + filePaths[selectionGridInt] + ".dat");
-                            filePathsDrag = System.IO.Directory.GetFiles(Application.persistentDataPath + "/Drag/", "*.dat")
-                                .OrderByDescending(file => new System.IO.FileInfo(file).CreationTime)
-                                    .ToArray();
-                            // The scroll file is found by the take's name, as SaveRecording named it,
-                            // since the Drag folder's order need not match the main list.
                             System.IO.File.Delete("" + Application.persistentDataPath + "/Drag/" + filePaths[selectionGridInt] + "Drag.dat");
 
                             int number = UnityEngine.Random.Range(0, 10);
