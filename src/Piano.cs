@@ -68,40 +68,40 @@ public class Piano : MonoBehaviour
 	/// One key event: seconds since recording began, plus the name of the handler to call on
 	/// replay.
 	/// </summary>
-	struct ok
+	struct KeyEvent
 	{
-		float okdelT;
-		string okkey;
+		float delTValue;
+		string keyValue;
 
 		public float delT {
 			get {
-				return this.okdelT;
+				return this.delTValue;
 			}
 			set {
-				okdelT = value;
+				delTValue = value;
 			}
 		}
 		public string key {
 			get {
-				return this.okkey;
+				return this.keyValue;
 			}
 			set {
-				okkey = value;
+				keyValue = value;
 			}
 		}
 	};
 	/// <summary>
 	/// One recorded scroll sample: the panel's x position for a single frame.
 	/// </summary>
-	struct tok
+	struct ScrollSample
 	{
-		float tokx;
+		float xValue;
 		public float x {
 			get {
-				return this.tokx;
+				return this.xValue;
 			}
 			set {
-				tokx = value;
+				xValue = value;
 			}
 		}
 	};
@@ -111,8 +111,8 @@ public class Piano : MonoBehaviour
 	/// and after a save.
 	/// </summary>
 	Queue q = new Queue();
-	ok lok;
-	static ok temp;
+	KeyEvent lok;
+	static KeyEvent temp;
 	/// <summary>
 	/// Static, so it outlives scene reloads. It is used as a scratch copy while saving and loading.
 	/// </summary>
@@ -128,8 +128,8 @@ public class Piano : MonoBehaviour
 	/// Per-frame scroll positions of the current take, kept in step with q.
 	/// </summary>
 	Queue tq = new Queue();
-	tok ltok;
-	static tok ttemp;
+	ScrollSample ltok;
+	static ScrollSample ttemp;
 	static Queue tclone = new Queue();
 	/// <summary>
 	/// Realtime value when recording started. Every event time is measured from it.
@@ -245,7 +245,7 @@ public class Piano : MonoBehaviour
 		// ends play mode (which hides Stop) and shows an ad.
 		if(inPlayMode && tclone.Count>0)
 		{
-			ttemp = (tok) tclone.Dequeue();
+			ttemp = (ScrollSample) tclone.Dequeue();
 			if(ttemp.x == -9999)
 			{
 				panel.transform.position = new Vector3(0,0,0);
@@ -300,7 +300,7 @@ public class Piano : MonoBehaviour
 		PlayerData data = new PlayerData();
 		for (int i=0; i<q.Count; i++)
 		{
-			temp = (ok) clone.Dequeue();
+			temp = (KeyEvent) clone.Dequeue();
 			data.ltime.Add(temp.delT);
 			data.lkey.Add(temp.key);
 		}
@@ -325,7 +325,7 @@ public class Piano : MonoBehaviour
 		PlayerDataDrag dataDrag = new PlayerDataDrag();
 		for (int i=0; i<tq.Count; i++)
 		{
-			ttemp = 	(tok) tclone.Dequeue();
+			ttemp = 	(ScrollSample) tclone.Dequeue();
 			dataDrag.lposx.Add(ttemp.x);
 		}
 		// End marker for the scroll track. Both LoadRecording and Update stop at -9999, so a real
