@@ -17,7 +17,7 @@ public class Piano : MonoBehaviour
 	/// Static switch that hides every OnGUI control while true.
 	/// </summary>
 	public static bool flag = false;
-	static int ii = 0;
+	static int index = 0;
 	string str;
 	public GameObject panel;
     public GUIStyle moreGamesStyle;
@@ -315,10 +315,10 @@ public class Piano : MonoBehaviour
 		
 		
 		BinaryFormatter bfDrag = new BinaryFormatter();
-		DirectoryInfo compareDirDrag = new DirectoryInfo(Application.persistentDataPath + "/Drag");
+		DirectoryInfo dirDrag = new DirectoryInfo(Application.persistentDataPath + "/Drag");
 		// The folder is created on the first save, because File.Create needs the directory to
 		// exist.
-		if(!compareDirDrag.Exists) compareDirDrag.Create();
+		if(!dirDrag.Exists) dirDrag.Create();
 		// Scroll data goes into its own Drag folder. GetFiles on the data folder does not look
 		// into subfolders, so these files never appear in the Play or Delete lists.
 		FileStream fileDrag = File.Create(""+Application.persistentDataPath +"/Drag/"+ keyboardInput +"Drag.dat");
@@ -341,10 +341,10 @@ public class Piano : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Reads both files for name s, schedules every note at its saved offset, and queues the scroll
+	/// Reads both files for fileName, schedules every note at its saved offset, and queues the scroll
 	/// samples for Update to replay. It only acts when firstPlay is true.
 	/// </summary>
-	void LoadRecording(string s)
+	void LoadRecording(string fileName)
 	{
 		// Loads only once per selection. The Play button sets firstPlay to true, and the end of
 		// this block sets it back to false.
@@ -353,33 +353,32 @@ public class Piano : MonoBehaviour
 			// the next frame.
 			inPlayMode = true;
 			BinaryFormatter bf = new BinaryFormatter ();
-			FileStream file = File.Open ("" + Application.persistentDataPath + "/" + s + ".dat", FileMode.Open);
+			FileStream file = File.Open ("" + Application.persistentDataPath + "/" + fileName + ".dat", FileMode.Open);
 			PlayerData data = (PlayerData)bf.Deserialize (file);
 			file.Close ();
 			clone.Clear ();
-			// ii is static and shared by both loops, so it is reset before each one.
-			ii = 0;
+			// index is static and shared by both loops, so it is reset before each one.
+			index = 0;
 			while (true) {
 				// The only way out of this loop is the "File Closed" entry. The key list is one
 				// entry longer than the time list, so without that marker the index runs past the
 				// end and throws.
-				if (data.lkey [ii].ToString () != "File Closed") {
-					temp.delT = (float)data.ltime [ii];
-					temp.key = (string)data.lkey [ii];
+				if (data.lkey [index].ToString () != "File Closed") {
+					temp.delT = (float)data.ltime [index];
+					temp.key = (string)data.lkey [index];
 					// Playback replays a note by calling the handler whose name was saved, after
 					// the saved delay. Every key string must match a method name in this class
 					// exactly, so renaming a handler stops saved recordings that use it from
 					// replaying that note.
 					Invoke (temp.key, temp.delT);
 					clone.Enqueue (temp);
-					ii++;
+					index++;
 				} else {
-					// The marker sits one past the last event, so ii - 1 is the last event's time.
-					// Saving only happens after at least one event, so ii is at least 1 here. For
-					// times 0.5, 1.2 and 2.3 the marker is found at ii = 3, and recordTime is
+					// The marker sits one past the last event, so index - 1 is the last event's time.
+					// Saving only happens after at least one event, so index is at least 1 here. For
+					// times 0.5, 1.2 and 2.3 the marker is found at index = 3, and recordTime is
 					// ceil(2.3) = 3.
-					float num = (float)data.ltime [ii - 1];
-					recordTime = (int)Math.Ceiling (num);
+					recordTime = (int)Math.Ceiling ((float)data.ltime [index - 1]);
 					Debug.Log ("" + recordTime);
 					break;
 				}
@@ -387,16 +386,16 @@ public class Piano : MonoBehaviour
 			
 			
 			BinaryFormatter bfDrag = new BinaryFormatter ();
-			FileStream fileDrag = File.Open ("" + Application.persistentDataPath + "/Drag/" + s + "Drag.dat", FileMode.Open);
+			FileStream fileDrag = File.Open ("" + Application.persistentDataPath + "/Drag/" + fileName + "Drag.dat", FileMode.Open);
 			PlayerDataDrag dataDrag = (PlayerDataDrag)bfDrag.Deserialize (fileDrag);
 			fileDrag.Close ();
 			tclone.Clear ();
-			ii = 0;
+			index = 0;
 			while (true) {
-				if ((float)dataDrag.lposx [ii] != -9999.0F) {
-					ttemp.x = (float)dataDrag.lposx [ii];
+				if ((float)dataDrag.lposx [index] != -9999.0F) {
+					ttemp.x = (float)dataDrag.lposx [index];
 					tclone.Enqueue (ttemp);
-					ii++;
+					index++;
 				} else {
 					ttemp.x = -9999;
 					tclone.Enqueue (ttemp);
@@ -409,7 +408,7 @@ public class Piano : MonoBehaviour
 			// q and tq keep copies of the loaded data while Update consumes tclone.
 			tq = (Queue)tclone.Clone ();
 			
-			ii = 0;
+			index = 0;
 			q = (Queue)clone.Clone ();
 			
 			// Replayed handlers check rec. Keeping it false stops them from adding the played-back
@@ -4003,7 +4002,7 @@ public class Piano : MonoBehaviour
 	
 	/// <summary>
 	/// Reloading the level resets all instance fields. Static fields such as flag, clone, tclone
-	/// and ii keep their values.
+	/// and index keep their values.
 	/// </summary>
 	void Restart()
 	{
