@@ -136,10 +136,10 @@ public class Piano : MonoBehaviour
 	/// </summary>
 	float T;
 	TouchScreenKeyboard keyboard;
-    bool isKeyboardOpen ;
-    bool keyboardTemp;
+    bool isKeyboardRequested ;
+    bool isNamePending;
     bool isDisplayRecording;
-    bool isKeyboard1;
+    bool isKeyboardShown;
     string keyboardInput = string.Empty;
     string[] filename;
     string[] filenames;
@@ -173,7 +173,7 @@ public class Piano : MonoBehaviour
         displayTime = 0;
         timer = 0;
         recordTime = 0;
-        isKeyboard1 = false;
+        isKeyboardShown = false;
         isListOpen = false;
         // Caps the frame rate at 60. Scroll positions are stored and replayed one per frame.
         Application.targetFrameRate = 60;
@@ -185,8 +185,8 @@ public class Piano : MonoBehaviour
         isDelete = false;
         selectionGridInt = -1;
 
-        keyboardTemp = false;
-        isKeyboardOpen = false;
+        isNamePending = false;
+        isKeyboardRequested = false;
         // clone is static and survives the scene reloads done by Restart and Stop, so it is
         // emptied here. q belongs to the instance and starts empty anyway.
         clone.Clear();
@@ -3601,7 +3601,7 @@ public class Piano : MonoBehaviour
             {
                 // isMoreGames is tested before GUI.Button, so while a dialog has cleared it this
                 // button is not drawn at all.
-                if (isMoreGames && GUI.Button(new Rect(Screen.width * 0.225f, Screen.height * 0.27f, Screen.width * 0.1f, Screen.height * 0.15f), string.Empty, recOnStyle) && !isDelete && !isDisplayRecording && !inPlayMode && !isKeyboard1)
+                if (isMoreGames && GUI.Button(new Rect(Screen.width * 0.225f, Screen.height * 0.27f, Screen.width * 0.1f, Screen.height * 0.15f), string.Empty, recOnStyle) && !isDelete && !isDisplayRecording && !inPlayMode && !isKeyboardShown)
                 {
                     // Scroll returns to the start when recording stops. Playback restores the
                     // recorded positions from its first sample.
@@ -3616,7 +3616,7 @@ public class Piano : MonoBehaviour
                     // least one event before its end marker.
                     if (q.Count > 0)
                     {
-                        isKeyboardOpen = true;
+                        isKeyboardRequested = true;
                     }
                     else
                     {
@@ -3624,7 +3624,7 @@ public class Piano : MonoBehaviour
                     }
                 }
             }
-            else if (isMoreGames && GUI.Button(new Rect(Screen.width * 0.225f, Screen.height * 0.27f, Screen.width * 0.1f, Screen.height * 0.15f), string.Empty, recOffStyle) && !isDelete && !inPlayMode && !isDisplayRecording && !isKeyboard1)
+            else if (isMoreGames && GUI.Button(new Rect(Screen.width * 0.225f, Screen.height * 0.27f, Screen.width * 0.1f, Screen.height * 0.15f), string.Empty, recOffStyle) && !isDelete && !inPlayMode && !isDisplayRecording && !isKeyboardShown)
             {
                 // Starting a take closes any open list, so key presses are heard and recorded.
                 isListOpen = false;
@@ -3650,19 +3650,19 @@ public class Piano : MonoBehaviour
 
             // Runs once, because the flag is cleared right away. recCounter in PlayerPrefs numbers
             // the suggested names, so the fifth prompt offers "Recording 5".
-            if (isKeyboardOpen)
+            if (isKeyboardRequested)
             {
-                isKeyboard1 = true;
+                isKeyboardShown = true;
                 PlayerPrefs.SetInt("recCounter", PlayerPrefs.GetInt("recCounter") + 1);
                 keyboardInput = "Recording " + PlayerPrefs.GetInt("recCounter");
-                // While isKeyboard1 is set, Record, Play and Delete are blocked until the keyboard
+                // While isKeyboardShown is set, Record, Play and Delete are blocked until the keyboard
                 // closes.
                 keyboard = TouchScreenKeyboard.Open(keyboardInput, TouchScreenKeyboardType.ASCIICapable, false, false, false, false);
-                isKeyboardOpen = false;
-                keyboardTemp = true;
+                isKeyboardRequested = false;
+                isNamePending = true;
             }
 
-            if (keyboardTemp)
+            if (isNamePending)
             {
                 // Cancelling discards the take from all four queues.
                 if (keyboard.wasCanceled)
@@ -3671,8 +3671,8 @@ public class Piano : MonoBehaviour
                     tq.Clear();
                     clone.Clear();
                     tclone.Clear();
-                    isKeyboard1 = false;
-                    keyboardTemp = false;
+                    isKeyboardShown = false;
+                    isNamePending = false;
 
                     int number = UnityEngine.Random.Range(0, 10);
                     if (number < 5 && ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.Default)) {
@@ -3685,22 +3685,22 @@ public class Piano : MonoBehaviour
                 }
             }
 
-            if (keyboardTemp)
+            if (isNamePending)
             {
                 if (keyboard.done)
                 {
-                    isKeyboard1 = false;
+                    isKeyboardShown = false;
                     keyboardInput = keyboard.text;
                     // A slash would point into a subfolder, so the keyboard is reopened instead.
                     // That also advances recCounter for the suggested name.
                     if (keyboardInput.Contains("/"))
                     {
-                        keyboardTemp = false;
-                        isKeyboardOpen = true;
+                        isNamePending = false;
+                        isKeyboardRequested = true;
                     }
                     else if (File.Exists("" + Application.persistentDataPath + "/" + keyboardInput + ".dat"))
                     {
-                        // Name clash. keyboard.done and keyboardTemp both stay true, so this
+                        // Name clash. keyboard.done and isNamePending both stay true, so this
                         // branch redraws the Replace/Rename box on every OnGUI pass until one of
                         // them is pressed.
                         isMoreGames = false;
@@ -3713,7 +3713,7 @@ public class Piano : MonoBehaviour
                             isMoreGames = true;
                             isListOpen = false;
                             SaveRecording();
-                            keyboardTemp = false;
+                            isNamePending = false;
 
                             int number = UnityEngine.Random.Range(0, 10);
                             if (number < 5 && ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.Default) ) {
@@ -3730,15 +3730,15 @@ public class Piano : MonoBehaviour
                         {
                             isMoreGames = true;
                             isListOpen = false;
-                            isKeyboardOpen = true;
-                            keyboardTemp = false;
+                            isKeyboardRequested = true;
+                            isNamePending = false;
                         }
                     }
                     else
                     {
                         // A new name saves straight away without asking.
                         SaveRecording();
-                        keyboardTemp = false;
+                        isNamePending = false;
 
                         int number = UnityEngine.Random.Range(0, 10);
                         if (number < 5 && ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.Default)) {
@@ -3774,7 +3774,7 @@ public class Piano : MonoBehaviour
             {
                 // play is true only while the list is open. Pressing the button again closes the
                 // list and resets the clock.
-                if (isMoreGames && GUI.Button(new Rect(Screen.width * 0.375f, Screen.height * 0.27f, Screen.width * 0.1f, Screen.height * 0.15f), string.Empty, playOnStyle) && !isDelete && !rec && !inPlayMode && !isKeyboard1)
+                if (isMoreGames && GUI.Button(new Rect(Screen.width * 0.375f, Screen.height * 0.27f, Screen.width * 0.1f, Screen.height * 0.15f), string.Empty, playOnStyle) && !isDelete && !rec && !inPlayMode && !isKeyboardShown)
                 {
                     isListOpen = false;
                     isDelete = false;
@@ -3790,7 +3790,7 @@ public class Piano : MonoBehaviour
             }
             else
             {
-                if (isMoreGames && GUI.Button(new Rect(Screen.width * 0.375f, Screen.height * 0.27f, Screen.width * 0.1f, Screen.height * 0.15f), string.Empty, playOffStyle) && !isDelete && !rec && !inPlayMode && !isKeyboard1)
+                if (isMoreGames && GUI.Button(new Rect(Screen.width * 0.375f, Screen.height * 0.27f, Screen.width * 0.1f, Screen.height * 0.15f), string.Empty, playOffStyle) && !isDelete && !rec && !inPlayMode && !isKeyboardShown)
                 {
                     isMoreGames = true;
                     isDelete = false;
@@ -3855,7 +3855,7 @@ public class Piano : MonoBehaviour
             if (isDelete && !rec && !inPlayMode)
             {
                 // With the delete list open, the same button closes it without deleting anything.
-                if (isMoreGames && GUI.Button(new Rect(Screen.width * 0.525f, Screen.height * 0.27f, Screen.width * 0.1f, Screen.height * 0.15f), string.Empty, deleteStyle) && !isDisplayRecording && !rec && !inPlayMode && !isKeyboard1)
+                if (isMoreGames && GUI.Button(new Rect(Screen.width * 0.525f, Screen.height * 0.27f, Screen.width * 0.1f, Screen.height * 0.15f), string.Empty, deleteStyle) && !isDisplayRecording && !rec && !inPlayMode && !isKeyboardShown)
                 {
                     isDisplayRecording = false;
                     isListOpen = false;
@@ -3863,7 +3863,7 @@ public class Piano : MonoBehaviour
                     isMoreGames = true;
                 }
             }
-            else if (!rec && !inPlayMode && isMoreGames && GUI.Button(new Rect(Screen.width * 0.525f, Screen.height * 0.27f, Screen.width * 0.1f, Screen.height * 0.15f), string.Empty, deleteStyle) && !isDisplayRecording && !rec && !inPlayMode && !isKeyboard1)
+            else if (!rec && !inPlayMode && isMoreGames && GUI.Button(new Rect(Screen.width * 0.525f, Screen.height * 0.27f, Screen.width * 0.1f, Screen.height * 0.15f), string.Empty, deleteStyle) && !isDisplayRecording && !rec && !inPlayMode && !isKeyboardShown)
             {
                 // Opens the delete list. Pressing Delete again while it is open runs the branch
                 // above and closes it.
