@@ -296,7 +296,7 @@ public class Piano : MonoBehaviour
 		BinaryFormatter bf = new BinaryFormatter();
 		// The typed name becomes the file name. OnGUI has already rejected names containing "/",
 		// and File.Create truncates an existing file of the same name, which is how Replace works.
-		FileStream file = File.Create(""+Application.persistentDataPath +"/"+ keyboardInput +".dat");
+		FileStream file = File.Create(Application.persistentDataPath +"/"+ keyboardInput +".dat");
 		PlayerData data = new PlayerData();
 		for (int i=0; i<q.Count; i++)
 		{
@@ -321,7 +321,7 @@ public class Piano : MonoBehaviour
 		if(!dirDrag.Exists) dirDrag.Create();
 		// Scroll data goes into its own Drag folder. GetFiles on the data folder does not look
 		// into subfolders, so these files never appear in the Play or Delete lists.
-		FileStream fileDrag = File.Create(""+Application.persistentDataPath +"/Drag/"+ keyboardInput +"Drag.dat");
+		FileStream fileDrag = File.Create(Application.persistentDataPath +"/Drag/"+ keyboardInput +"Drag.dat");
 		PlayerDataDrag dataDrag = new PlayerDataDrag();
 		for (int i=0; i<tq.Count; i++)
 		{
@@ -353,7 +353,7 @@ public class Piano : MonoBehaviour
 			// the next frame.
 			inPlayMode = true;
 			BinaryFormatter bf = new BinaryFormatter ();
-			FileStream file = File.Open ("" + Application.persistentDataPath + "/" + fileName + ".dat", FileMode.Open);
+			FileStream file = File.Open (Application.persistentDataPath + "/" + fileName + ".dat", FileMode.Open);
 			PlayerData data = (PlayerData)bf.Deserialize (file);
 			file.Close ();
 			clone.Clear ();
@@ -379,14 +379,14 @@ public class Piano : MonoBehaviour
 					// times 0.5, 1.2 and 2.3 the marker is found at index = 3, and recordTime is
 					// ceil(2.3) = 3.
 					recordTime = (int)Math.Ceiling ((float)data.ltime [index - 1]);
-					Debug.Log ("" + recordTime);
+					Debug.Log (recordTime);
 					break;
 				}
 			}
 			
 			
 			BinaryFormatter bfDrag = new BinaryFormatter ();
-			FileStream fileDrag = File.Open ("" + Application.persistentDataPath + "/Drag/" + fileName + "Drag.dat", FileMode.Open);
+			FileStream fileDrag = File.Open (Application.persistentDataPath + "/Drag/" + fileName + "Drag.dat", FileMode.Open);
 			PlayerDataDrag dataDrag = (PlayerDataDrag)bfDrag.Deserialize (fileDrag);
 			fileDrag.Close ();
 			tclone.Clear ();
@@ -3698,7 +3698,7 @@ public class Piano : MonoBehaviour
                         isNamePending = false;
                         isKeyboardRequested = true;
                     }
-                    else if (File.Exists("" + Application.persistentDataPath + "/" + keyboardInput + ".dat"))
+                    else if (File.Exists(Application.persistentDataPath + "/" + keyboardInput + ".dat"))
                     {
                         // Name clash. keyboard.done and isNamePending both stay true, so this
                         // branch redraws the Replace/Rename box on every OnGUI pass until one of
@@ -3815,7 +3815,7 @@ public class Piano : MonoBehaviour
                         {
                             // Keeps the bare names. LoadRecording and the delete code rebuild full
                             // paths from them.
-                            filePaths[i] = System.IO.Path.GetFileNameWithoutExtension(filePaths[i].ToString());
+                            filePaths[i] = System.IO.Path.GetFileNameWithoutExtension(filePaths[i]);
                         }
                         isDisplayRecording = true;
                     }
@@ -3888,7 +3888,7 @@ public class Piano : MonoBehaviour
                 {
                     for (int i = 0; i < filePaths.Length; i++)
                     {
-                        filePaths[i] = System.IO.Path.GetFileNameWithoutExtension(filePaths[i].ToString());
+                        filePaths[i] = System.IO.Path.GetFileNameWithoutExtension(filePaths[i]);
                     }
                     // isMoreGames is false while the confirm box is up. The list is hidden then,
                     // but selectionGridInt keeps the chosen row.
@@ -3913,8 +3913,8 @@ public class Piano : MonoBehaviour
                             isListOpen = false;
                             // Deletes the main file, then its Drag file, both by the take's name as
                             // SaveRecording named them, since the Drag folder's order need not match the list.
-                            System.IO.File.Delete("" + Application.persistentDataPath + "/" + filePaths[selectionGridInt] + ".dat");
-                            System.IO.File.Delete("" + Application.persistentDataPath + "/Drag/" + filePaths[selectionGridInt] + "Drag.dat");
+                            System.IO.File.Delete(Application.persistentDataPath + "/" + filePaths[selectionGridInt] + ".dat");
+                            System.IO.File.Delete(Application.persistentDataPath + "/Drag/" + filePaths[selectionGridInt] + "Drag.dat");
 
                             int number = UnityEngine.Random.Range(0, 10);
                             if (number < 5 && ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.Default)) {
@@ -3954,7 +3954,7 @@ public class Piano : MonoBehaviour
                 float minutes = displayTime / 60;
                 float seconds = displayTime % 60;
                 text = string.Format("{0:00}:{1:00}", (int)minutes, (int)seconds);
-                GUI.Label(new Rect(Screen.width * 0.6f, Screen.height * 0.3f, Screen.width * 0.15f, Screen.height * 0.1f), "" + text, timeTraveller);
+                GUI.Label(new Rect(Screen.width * 0.6f, Screen.height * 0.3f, Screen.width * 0.15f, Screen.height * 0.1f), text, timeTraveller);
             }
 		
             if (playTime)
@@ -3962,7 +3962,7 @@ public class Piano : MonoBehaviour
                 float minutes = displayTime / 60;
                 float seconds = displayTime % 60;
                 text = string.Format("{0:00}:{1:00}", (int)minutes, (int)seconds);
-                GUI.Label(new Rect(Screen.width * 0.6f, Screen.height * 0.3f, Screen.width * 0.15f, Screen.height * 0.1f), "" + text, timeTraveller);
+                GUI.Label(new Rect(Screen.width * 0.6f, Screen.height * 0.3f, Screen.width * 0.15f, Screen.height * 0.1f), text, timeTraveller);
             }
 			
             if (emptyRec)
