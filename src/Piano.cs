@@ -3655,8 +3655,8 @@ public class Piano : MonoBehaviour
                 isKeyboardShown = true;
                 PlayerPrefs.SetInt("recCounter", PlayerPrefs.GetInt("recCounter") + 1);
                 keyboardInput = "Recording " + PlayerPrefs.GetInt("recCounter");
-                // While isKeyboardShown is set, Record, Play and Delete are blocked until the keyboard
-                // closes.
+                // While isKeyboardShown is set, Record, Play and Delete are blocked until the
+                // keyboard closes.
                 keyboard = TouchScreenKeyboard.Open(keyboardInput, TouchScreenKeyboardType.ASCIICapable, false, false, false, false);
                 isKeyboardRequested = false;
                 isNamePending = true;
