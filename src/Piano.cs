@@ -3912,7 +3912,8 @@ public class Piano : MonoBehaviour
                             isMoreGames = true;
                             isListOpen = false;
                             // Deletes the main file, then its Drag file, both by the take's name as
-                            // SaveRecording named them, since the Drag folder's order need not match the list.
+                            // SaveRecording named them, since the Drag folder's order need not
+                            // match the list.
                             System.IO.File.Delete(Application.persistentDataPath + "/" + filePaths[selectionGridInt] + ".dat");
                             System.IO.File.Delete(Application.persistentDataPath + "/Drag/" + filePaths[selectionGridInt] + "Drag.dat");
 
